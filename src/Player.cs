@@ -56,9 +56,9 @@ public class Player : MonoBehaviour
         }
         else if(collision.gameObject.tag == "top")
         {
-            // This assumes a floor was landed on earlier, since currentfloor is null until then.
-            // Disabling its collider drops the player through.
-            currentfloor.GetComponent<BoxCollider2D>().enabled = false;
+            // Disabling the floor's collider, once one was landed on, drops the player through.
+            if(currentfloor != null)
+                currentfloor.GetComponent<BoxCollider2D>().enabled = false;
             ModifyHp(-3);
         }
         else
